@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using Google.GData.Client;
 using Google.GData.Extensions;
 using Google.Contacts;
-using System.Collections.Generic; 
 
 namespace BririTor.GMailContacts
 {
@@ -81,7 +80,7 @@ namespace BririTor.GMailContacts
             Contact ct = m_Contacts.Entries.ElementAt(Index);
             int size = ct.Emails.Count;
             if (size > 0)
-                return ((IEnumerable<EMail>)ct.Emails).ElementAt(0).Address;
+                return ct.Emails.ElementAt(0).Address;
             else
                 return "";
         }
