@@ -78,8 +78,7 @@ namespace BririTor.GMailContacts
         public string GetEmail(int Index)
         {
             Contact ct = m_Contacts.Entries.ElementAt(Index);
-            int size = ct.Emails.Count;
-            if (size > 0)
+            if (ct.Emails.Count > 0)
                 return ct.Emails.ElementAt(0).Address;
             else
                 return "";
